@@ -24,6 +24,13 @@ namespace Pelvirex.Tests
         }
 
         [Fact]
+        public void NullPersonIDFailsThePlainRuleAndPassesTheNegatedOne()
+        {
+            Assert.Equal("The person ID does not end with the country code.", Assert.Single(new PersonIDValidator(3).Validate(null)).Message);
+            Assert.True(new PersonIDValidator(3, true).Validate(null).IsValid);
+        }
+
+        [Fact]
         public void ValidatesFromTheAttributesOfPerson()
         {
             Person person = new Person { PersonID = "124" };

@@ -46,12 +46,13 @@ namespace Pelvirex.ProvidersLibrary
         }
         protected override void DoValidate(object objectToValidate, object currentTarget, string key, ValidationResults validationResults)
         {
-            // The value must be a string; any other type throws on this cast.
+            // The value must be a string; any other type throws on this cast. A null value has no
+            // suffix, so it fails the plain rule and passes the negated one.
             string targetobject = (string)objectToValidate;
             // The code is turned into its decimal text, so 34 matches an ID ending in "34", and a
             // code of 0 matches any ID ending in "0".
             string targetcountry = countryCode.ToString().Trim();
-            bool result = targetobject.EndsWith(targetcountry);
+            bool result = targetobject != null && targetobject.EndsWith(targetcountry);
             // A failure is logged when the match result equals Negated: a missing suffix fails the
             // plain rule, a present suffix fails the negated one.
             if (result == this.Negated)
