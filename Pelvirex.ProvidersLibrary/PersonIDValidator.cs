@@ -29,10 +29,10 @@ namespace Pelvirex.ProvidersLibrary
         /// A null message template leaves the choice to the base class, which can fall back to the
         /// default templates below.
         /// </summary>
-        public PersonIDValidator(int coutry, string messageTemplate, bool negated)
+        public PersonIDValidator(int country, string messageTemplate, bool negated)
             : base(messageTemplate, null, negated)
         {
-            countryCode = coutry;
+            countryCode = country;
         }
         #region Abstract Overrides
 

@@ -11,19 +11,19 @@ namespace Pelvirex.ProvidersLibrary
         Inherited = false)]
     public sealed class PersonIDValidatorAttribute : ValueValidatorAttribute
     {
-        int coutryCode;
+        int countryCode;
         public PersonIDValidatorAttribute() { }
         /// <summary>
         /// Using the parameterless constructor leaves the country code at 0.
         /// </summary>
-        public PersonIDValidatorAttribute(int country) { this.coutryCode = country; }    
+        public PersonIDValidatorAttribute(int country) { this.countryCode = country; }    
         /// <summary>
         /// Each validator created from the attribute takes the attribute's message template and
         /// negation flag.
         /// </summary>
         protected override Validator DoCreateValidator(Type targetType)
         {
-            return new PersonIDValidator(this.coutryCode, this.MessageTemplate, this.Negated);
+            return new PersonIDValidator(this.countryCode, this.MessageTemplate, this.Negated);
         }
     }
 }
