@@ -29,33 +29,32 @@ namespace Pelvirex.ValidatorTest
         static void Main(string[] args)
         {
             Person person = new Person();
-            // Three characters sits exactly at the limit of 3 and one over the limit of 2, which
-            // is what the asserts below depend on.
+            // "123" ends with the country code 3 but not with 2, which is what the asserts below
+            // depend on.
             person.PersonID = "123";
 
-            PersonIDValidator personIDValidatorMaxSize3Validator = new PersonIDValidator(3);
-            ValidationResults personIDValidatorMaxSize3ValidatorResults = personIDValidatorMaxSize3Validator.Validate(person.PersonID);
-            Debug.Assert(personIDValidatorMaxSize3ValidatorResults.IsValid);
-            DisplayValidationResults(personIDValidatorMaxSize3ValidatorResults);
+            PersonIDValidator personIDValidatorCountryCode3Validator = new PersonIDValidator(3);
+            ValidationResults personIDValidatorCountryCode3ValidatorResults = personIDValidatorCountryCode3Validator.Validate(person.PersonID);
+            Debug.Assert(personIDValidatorCountryCode3ValidatorResults.IsValid);
+            DisplayValidationResults(personIDValidatorCountryCode3ValidatorResults);
 
-            PersonIDValidator personIDValidatorMaxSize2Validator = new PersonIDValidator(2);
-            ValidationResults personIDValidatorMaxSize2ValidatorResults = personIDValidatorMaxSize2Validator.Validate(person.PersonID);
-            Debug.Assert(!personIDValidatorMaxSize2ValidatorResults.IsValid);
-            DisplayValidationResults(personIDValidatorMaxSize2ValidatorResults);
+            PersonIDValidator personIDValidatorCountryCode2Validator = new PersonIDValidator(2);
+            ValidationResults personIDValidatorCountryCode2ValidatorResults = personIDValidatorCountryCode2Validator.Validate(person.PersonID);
+            Debug.Assert(!personIDValidatorCountryCode2ValidatorResults.IsValid);
+            DisplayValidationResults(personIDValidatorCountryCode2ValidatorResults);
 
-            // With negation, the result flips: "123" has length 3, which the rule accepts, so the
+            // With negation, the result flips: "123" ends with 3, which the rule accepts, so the
             // inverted rule reports it as invalid.
-            PersonIDValidator personIDValidatorMaxSize3InvertValidator = new PersonIDValidator(3, true);
-            ValidationResults personIDValidatorMaxSize3InvertValidatorResults = personIDValidatorMaxSize3InvertValidator.Validate(person.PersonID);
-            Debug.Assert(!personIDValidatorMaxSize3InvertValidatorResults.IsValid);
-            DisplayValidationResults(personIDValidatorMaxSize3InvertValidatorResults);
+            PersonIDValidator personIDValidatorCountryCode3InvertValidator = new PersonIDValidator(3, true);
+            ValidationResults personIDValidatorCountryCode3InvertValidatorResults = personIDValidatorCountryCode3InvertValidator.Validate(person.PersonID);
+            Debug.Assert(!personIDValidatorCountryCode3InvertValidatorResults.IsValid);
+            DisplayValidationResults(personIDValidatorCountryCode3InvertValidatorResults);
 
-            // Length 3 exceeds the limit of 2, so the plain rule fails and its inverted form
-            // passes.
-            PersonIDValidator personIDValidatorMaxSize2InvertValidator = new PersonIDValidator(2, true);
-            ValidationResults personIDValidatorMaxSize2InvertValidatorResults = personIDValidatorMaxSize2InvertValidator.Validate(person.PersonID);
-            Debug.Assert(personIDValidatorMaxSize2InvertValidatorResults.IsValid);
-            DisplayValidationResults(personIDValidatorMaxSize2InvertValidatorResults);
+            // "123" does not end with 2, so the plain rule fails and its inverted form passes.
+            PersonIDValidator personIDValidatorCountryCode2InvertValidator = new PersonIDValidator(2, true);
+            ValidationResults personIDValidatorCountryCode2InvertValidatorResults = personIDValidatorCountryCode2InvertValidator.Validate(person.PersonID);
+            Debug.Assert(personIDValidatorCountryCode2InvertValidatorResults.IsValid);
+            DisplayValidationResults(personIDValidatorCountryCode2InvertValidatorResults);
 
             // Reads the [PersonIDValidator(3)] attribute on PersonID, so "123" should produce no
             // messages here.
